@@ -1667,8 +1667,6 @@ namespace gizmorip4
         {
             try
             {
-                Device.IPodConnected += new Device.IPodConnectedHandler(Device_IPodConnected);
-                Device.IPodDisconnected += new Device.IPodDisconnectedHandler(Device_IPodDisconnected);
                 SharePodLib.SharePodLib.SetLicence("my name", "my licence key");
                 SetStatusMessage("searching for iPods....");
                 if (eventLog != null) 
@@ -1713,6 +1711,7 @@ namespace gizmorip4
                         eventLog.WriteLog("Device found: " + iPod.DeviceInfo.SerialNumber); 
                     }
                     this.SetStatusMessage("Connected: " + iPod.DeviceInfo.SerialNumber);
+                    _iPods.Add(iPod);
                     addDeviceListItem(iPod);
                     deviceInfo1.ShowInstructions = false;
                     deviceInfo1.IPod = iPod;
@@ -2774,7 +2773,17 @@ namespace gizmorip4
 
         private void recoverPhotosToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            try
+            {
+                StartPhotoRecover();
+            }
+            catch (Exception ex)
+            {
+                if (eventLog != null) 
+                { 
+                    eventLog.WriteLog(ex.Message); 
+                }
+            }
         }
 
         /// <summary>
@@ -2816,7 +2825,17 @@ namespace gizmorip4
 
         private void recoverMetadataToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            try
+            {
+                StartMetadataRecover(musicPanel1.AreTracksSelected);
+            }
+            catch (Exception ex)
+            {
+                if (eventLog != null) 
+                { 
+                    eventLog.WriteLog(ex.Message); 
+                }
+            }
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)

@@ -427,7 +427,7 @@ namespace gizmorip4
                     if (row2.Cells["Rating"] != null)
                     {
                         int starRating = ((SharePodLib.DataTypes.IPodRating) row2.Cells["Rating"].Value).StarRating;
-                        e.Value = this.ImageToBytes(Properties.Resources.stars0);
+                        e.Value = Properties.Resources.stars0;
                         switch (starRating)
                         {
                             case 5:
@@ -439,7 +439,7 @@ namespace gizmorip4
                                 break;
 
                             case 3:
-                                e.Value = this.ImageToBytes(Properties.Resources.stars3);
+                                e.Value = Properties.Resources.stars3;
                                 break;
 
                             case 2:
@@ -451,7 +451,7 @@ namespace gizmorip4
                                 break;
 
                             default:
-                                e.Value = this.ImageToBytes(Properties.Resources.stars0);
+                                e.Value = Properties.Resources.stars0;
                                 break;
                         }
                     }
@@ -485,7 +485,7 @@ namespace gizmorip4
                 {
                     if (info.RowIndex >= 0)
                     {
-                        if ((info.Type == DataGridViewHitTestType.Cell) && (info.ColumnIndex == 2))
+                        if ((info.Type == DataGridViewHitTestType.Cell) && (info.ColumnIndex == 5))
                         {
                             this.contextMenu2.Show(this.dataGridView1, new Point(e.X, e.Y));
                         }
@@ -497,7 +497,7 @@ namespace gizmorip4
                         this.currentCell = this.dataGridView1.Rows[info.RowIndex].Cells[info.ColumnIndex];
                     }
                 }
-                else if (info.ColumnIndex == 2)
+                else if (info.ColumnIndex == 5)
                 {
                     this.currentTrack = (SharePodLib.Parsers.iTunesDB.Track) this.dataGridView1.Rows[info.RowIndex].DataBoundItem;
                     if (this.currentTrack.Rating.ToString() == this.iPodRating0.ToString())
@@ -580,7 +580,7 @@ namespace gizmorip4
         {
             try
             {
-                if ((e.ColumnIndex != 2) && ((this.dataGridView1.Rows != null) && (e.RowIndex >= 0)))
+                if ((e.ColumnIndex != 5) && ((this.dataGridView1.Rows != null) && (e.RowIndex >= 0)))
                 {
                     this.CurrentCell = (DataGridView) sender;
                     this.dataGridView1.Rows[e.RowIndex].Selected = true;
@@ -771,6 +771,7 @@ namespace gizmorip4
             this.dataGridView1.DataError += new DataGridViewDataErrorEventHandler(this.dataGridView1_DataError);
             this.dataGridView1.KeyDown += new KeyEventHandler(this.dataGridView1_KeyDown);
             this.dataGridView1.DataSourceChanged += new EventHandler(this.dataGridView1_DataSourceChanged);
+            this.dataGridView1.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(this.dataGridView1_DataSourceChanged);
             this.customVerticalScrollbar1.Anchor = AnchorStyles.Top | AnchorStyles.Right | AnchorStyles.Bottom;
             this.customVerticalScrollbar1.BackColor = Color.WhiteSmoke;
             this.customVerticalScrollbar1.Location = new Point(0x233, 4);

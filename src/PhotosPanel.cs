@@ -86,7 +86,7 @@ namespace gizmorip4
                 int picCols = ImageContainer.Size.Width / 100;
                 int extraHeight = 0;
                 if ((selectedImageAlbum != null) && (picCols != 0))
-                    extraHeight = (selectedImageAlbum.Images.Count() / picCols) * 100;
+                    extraHeight = ((selectedImageAlbum.Images.Count() + picCols - 1) / picCols) * 100;
                 ImageContainer.Height = extraHeight;
 
                 // Thumbnails are loaded on a worker thread so the form stays responsive; controls
