@@ -2017,7 +2017,7 @@ namespace gizmorip4
                     // (created if needed), then the folder holding the executable.
                     if (!Directory.Exists(directory))
                     {
-                        directory = System.Environment.GetFolderPath(Environment.SpecialFolder.MyPictures) + "\\GizmoRip";
+                        directory = Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), "GizmoRip");
                         if (!Directory.Exists(directory))
                         {
                             try
@@ -2075,7 +2075,7 @@ namespace gizmorip4
                     {
                         // The album title is used as the folder name as it stands. If the folder
                         // cannot be created, images from that album go to the root output folder.
-                        outputAlbumDirectory=outputPhotoFolder+"\\"+imgA.Title;
+                        outputAlbumDirectory=Path.Combine(outputPhotoFolder, imgA.Title);
                         try
                         {
                             if (!System.IO.Directory.Exists(outputAlbumDirectory))
@@ -2098,12 +2098,12 @@ namespace gizmorip4
                             // The "00" format pads to at least two digits. For example, album
                             // "Trip", i = 3 and ".jpg" give Trip\Trip 03.jpg, and i = 123 gives
                             // Trip 123.jpg.
-                            fullLocalFilename = outputAlbumDirectory + "\\" + imgA.Title + " " + i.ToString("00") + defaultExtension;
+                            fullLocalFilename = Path.Combine(outputAlbumDirectory, imgA.Title + " " + i.ToString("00") + defaultExtension);
                             // Skips past names that already exist on disk, stopping the search
                             // once i reaches 10000.
                             while(File.Exists(fullLocalFilename) && i<10000){
                                 i=i+1;
-                                fullLocalFilename = outputAlbumDirectory + "\\" + imgA.Title + " " + i.ToString("00") + defaultExtension;
+                                fullLocalFilename = Path.Combine(outputAlbumDirectory, imgA.Title + " " + i.ToString("00") + defaultExtension);
                             }
                             i=i+1;
                             Image img2 = (Image)img.LargestFormat.LoadFromFile();
