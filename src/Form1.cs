@@ -2169,6 +2169,7 @@ namespace gizmorip4
                     alert.OutputDirectory = outputPhotoFolder;
                     alert.SetStatusMessage(returnMessage);
                     alert.ShowDialog();
+                    alert.Dispose();
                     exportingPhotos = false;
                     setRipButtonActive(false);
                 }
@@ -2311,6 +2312,7 @@ namespace gizmorip4
                 eventLog.WriteLog(cex.Message);
                 ErrorDialog ed = new ErrorDialog();
                 ed.ShowDialog();
+                ed.Dispose();
             }
             catch (Exception ex)
             {
@@ -2326,9 +2328,10 @@ namespace gizmorip4
                 if (itunes != null)
                 {
                     iTunes_version = itunes.Version;
+                    timer2.Stop();
                 }
                 // Shows the version, empty until iTunes is created, followed by a tick count that
-                // grows each second.
+                // grows each second until then.
                 SetStatusMessage("iTunes Version: " + iTunes_version + " " + check++);
             }
             catch (Exception ex)
@@ -2559,6 +2562,7 @@ namespace gizmorip4
                     RegistrationForm rf = new RegistrationForm();
                     rf.ShowCountdown = true;
                     rf.ShowDialog();
+                    rf.Dispose();
                     checkForRegistrationCode();
                     if (!bValidCodeFound)
                     {
@@ -2632,6 +2636,7 @@ namespace gizmorip4
                 alert.OutputDirectory = _exportDirectory;
                 alert.SetStatusMessage(_exporter.Result.ToString());
                 alert.ShowDialog();
+                alert.Dispose();
                 setRipButtonActive(false);
                 deviceInfo1.ShowRestoring = false;
                 // Clearing _exporter is what lets StartMusicRecover start another export. It also

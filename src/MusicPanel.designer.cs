@@ -485,6 +485,9 @@ namespace gizmorip4
                 {
                     if (info.RowIndex >= 0)
                     {
+                        // Set before the menu opens: its items act on this track and cell.
+                        this.currentTrack = (SharePodLib.Parsers.iTunesDB.Track) this.dataGridView1.Rows[info.RowIndex].DataBoundItem;
+                        this.currentCell = this.dataGridView1.Rows[info.RowIndex].Cells[info.ColumnIndex];
                         if ((info.Type == DataGridViewHitTestType.Cell) && (info.ColumnIndex == 5))
                         {
                             this.contextMenu2.Show(this.dataGridView1, new Point(e.X, e.Y));
@@ -493,8 +496,6 @@ namespace gizmorip4
                         {
                             this.contextMenu.Show(this.dataGridView1, new Point(e.X, e.Y));
                         }
-                        this.currentTrack = (SharePodLib.Parsers.iTunesDB.Track) this.dataGridView1.Rows[info.RowIndex].DataBoundItem;
-                        this.currentCell = this.dataGridView1.Rows[info.RowIndex].Cells[info.ColumnIndex];
                     }
                 }
                 else if (info.ColumnIndex == 5)
@@ -715,6 +716,22 @@ namespace gizmorip4
             }
         }
 
+        /// <summary>
+        /// The ticked rows are found by comparing Value with the TrueValue object itself, so a tick
+        /// committed as a plain true or false is stored as TrueValue or FalseValue.
+        /// </summary>
+        private void dataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.ColumnIndex == 0 && e.RowIndex >= 0)
+            {
+                DataGridViewCheckBoxCell tick = (DataGridViewCheckBoxCell) this.dataGridView1.Rows[e.RowIndex].Cells[0];
+                if (tick.Value is bool)
+                {
+                    tick.Value = (bool) tick.Value ? tick.TrueValue : tick.FalseValue;
+                }
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (this.components != null))
@@ -768,6 +785,8 @@ namespace gizmorip4
             this.dataGridView1.MouseUp += new MouseEventHandler(this.dataGridView1_MouseUp);
             this.dataGridView1.CellClick += new DataGridViewCellEventHandler(this.dataGridView1_CellClick);
             this.dataGridView1.CurrentCellDirtyStateChanged += new EventHandler(this.dataGridView1_CurrentCellDirtyStateChanged);
+            this.dataGridView1.CellContentClick += new DataGridViewCellEventHandler(this.dataGridView1_CurrentCellDirtyStateChanged);
+            this.dataGridView1.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridView1_CellValueChanged);
             this.dataGridView1.DataError += new DataGridViewDataErrorEventHandler(this.dataGridView1_DataError);
             this.dataGridView1.KeyDown += new KeyEventHandler(this.dataGridView1_KeyDown);
             this.dataGridView1.DataSourceChanged += new EventHandler(this.dataGridView1_DataSourceChanged);

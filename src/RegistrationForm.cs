@@ -63,7 +63,7 @@ namespace gizmorip4
             this.lblMessage.ForeColor = Color.DarkRed;
             this.lblMessage.Location = new Point(12, 100);
             this.lblMessage.Name = "lblMessage";
-            this.lblMessage.Size = new Size(360, 20);
+            this.lblMessage.Size = new Size(360, 28);
             this.lblCountdown.Location = new Point(12, 131);
             this.lblCountdown.Name = "lblCountdown";
             this.lblCountdown.Size = new Size(200, 20);
