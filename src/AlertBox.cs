@@ -108,7 +108,7 @@ namespace gizmorip4
             if (Directory.Exists(this._outputDirectory))
             {
                 // Starting a folder path opens it in the shell's default folder view.
-                d.Process.Start(this._outputDirectory);
+                Program.Open(this._outputDirectory);
             }
             else
             {

@@ -1693,7 +1693,7 @@ namespace gizmorip4
             catch (Exception ex)
             {
                 // Search errors are shown to the user rather than only logged.
-                MessageBox.Show(ex.Message);
+                this.Invoke((MethodInvoker)delegate { MessageBox.Show(ex.Message); });
             }
         }
 
@@ -2165,18 +2165,23 @@ namespace gizmorip4
                     eventLog.WriteLog(returnMessage);
                     // The summary dialog is modal. exportingPhotos is cleared only after it is
                     // closed, so no new photo export can start while it is open.
-                    AlertBox alert = new AlertBox();
-                    alert.OutputDirectory = outputPhotoFolder;
-                    alert.SetStatusMessage(returnMessage);
-                    alert.ShowDialog();
-                    alert.Dispose();
+                    // Shown on the UI thread, as every dialog: under Mono, drawing on two
+                    // threads at once corrupts memory.
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        AlertBox alert = new AlertBox();
+                        alert.OutputDirectory = outputPhotoFolder;
+                        alert.SetStatusMessage(returnMessage);
+                        alert.ShowDialog();
+                        alert.Dispose();
+                    });
                     exportingPhotos = false;
                     setRipButtonActive(false);
                 }
                 else
                 {
                     exportingPhotos = false;
-                    MessageBox.Show("No albums were selected.");
+                    this.Invoke((MethodInvoker)delegate { MessageBox.Show("No albums were selected."); });
                 }
             }
             catch (Exception ex)
@@ -2310,9 +2315,14 @@ namespace gizmorip4
                 // A COM failure creating iTunes shows an error dialog; other failures are only
                 // logged.
                 eventLog.WriteLog(cex.Message);
-                ErrorDialog ed = new ErrorDialog();
-                ed.ShowDialog();
-                ed.Dispose();
+                // Shown on the UI thread, as every dialog: under Mono, drawing on two
+                // threads at once corrupts memory.
+                this.Invoke((MethodInvoker)delegate
+                {
+                    ErrorDialog ed = new ErrorDialog();
+                    ed.ShowDialog();
+                    ed.Dispose();
+                });
             }
             catch (Exception ex)
             {
@@ -2359,7 +2369,7 @@ namespace gizmorip4
 				}
 				else
 				{
-					_exportDirectory = System.Environment.GetFolderPath(Environment.SpecialFolder.MyMusic) + "\\GizmoRip";
+					_exportDirectory = Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.MyMusic), "GizmoRip");
 				}
                 if (!System.IO.Directory.Exists(_exportDirectory))
                 {
@@ -2559,10 +2569,15 @@ namespace gizmorip4
                 // so it stays at 9 until a valid code turns up or the copy is stopped.
                 if (!bValidCodeFound && track_counter>=9)
                 {
-                    RegistrationForm rf = new RegistrationForm();
-                    rf.ShowCountdown = true;
-                    rf.ShowDialog();
-                    rf.Dispose();
+                    // Shown on the UI thread, as every dialog: under Mono, drawing on two
+                    // threads at once corrupts memory.
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        RegistrationForm rf = new RegistrationForm();
+                        rf.ShowCountdown = true;
+                        rf.ShowDialog();
+                        rf.Dispose();
+                    });
                     checkForRegistrationCode();
                     if (!bValidCodeFound)
                     {
@@ -2632,11 +2647,16 @@ namespace gizmorip4
                 selectedPlaylists.Clear();
                 SetStatusMessage(_exporter.Result.ToString());
                 eventLog.WriteLog(_exporter.Result.ToString());
-                AlertBox alert = new AlertBox();
-                alert.OutputDirectory = _exportDirectory;
-                alert.SetStatusMessage(_exporter.Result.ToString());
-                alert.ShowDialog();
-                alert.Dispose();
+                // Shown on the UI thread, as every dialog: under Mono, drawing on two
+                // threads at once corrupts memory.
+                this.Invoke((MethodInvoker)delegate
+                {
+                    AlertBox alert = new AlertBox();
+                    alert.OutputDirectory = _exportDirectory;
+                    alert.SetStatusMessage(_exporter.Result.ToString());
+                    alert.ShowDialog();
+                    alert.Dispose();
+                });
                 setRipButtonActive(false);
                 deviceInfo1.ShowRestoring = false;
                 // Clearing _exporter is what lets StartMusicRecover start another export. It also
@@ -2904,7 +2924,7 @@ namespace gizmorip4
         {
             try
             {
-                System.Diagnostics.Process.Start("http://www.vendor.example/store.php");
+                Program.Open("http://www.vendor.example/store.php");
             }
             catch (Exception ex)
             {
@@ -2915,7 +2935,7 @@ namespace gizmorip4
         {
             try
             {
-                System.Diagnostics.Process.Start("http://www.vendor.example/index.php");
+                Program.Open("http://www.vendor.example/index.php");
             }
             catch (Exception ex)
             {
@@ -3015,14 +3035,14 @@ namespace gizmorip4
                 {
                     if (outputPhotoFolder != "" && System.IO.Directory.Exists(outputPhotoFolder))
                     {
-                        System.Diagnostics.Process.Start(outputPhotoFolder);
+                        Program.Open(outputPhotoFolder);
                     }
                 }
                 else if (!preferencesPanelActive)
                 {
                     if (outputMusicFolder != "" && System.IO.Directory.Exists(outputMusicFolder))
                     {
-                        System.Diagnostics.Process.Start(outputMusicFolder);
+                        Program.Open(outputMusicFolder);
                     }
                 }
             }

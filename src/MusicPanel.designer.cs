@@ -31,8 +31,8 @@ namespace gizmorip4
             this.customVerticalScrollbar1.ScrollPositionChanged += new EventHandler(this.customVerticalScrollbar1_ScrollPositionChanged);
             DataGridViewCheckBoxColumn column = new DataGridViewCheckBoxColumn();
             column.Width = 0x19;
-            column.TrueValue = 1;
-            column.FalseValue = 0;
+            column.TrueValue = true;
+            column.FalseValue = false;
             this.dataGridView1.Visible = false;
             this.dataGridView1.Columns.Insert(0, column);
             DataGridViewImageColumn column2 = new DataGridViewImageColumn();
@@ -718,16 +718,17 @@ namespace gizmorip4
 
         /// <summary>
         /// The ticked rows are found by comparing Value with the TrueValue object itself, so a tick
-        /// committed as a plain true or false is stored as TrueValue or FalseValue.
+        /// committed as another boxed true or false is stored as TrueValue or FalseValue, once.
         /// </summary>
         private void dataGridView1_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             if (e.ColumnIndex == 0 && e.RowIndex >= 0)
             {
                 DataGridViewCheckBoxCell tick = (DataGridViewCheckBoxCell) this.dataGridView1.Rows[e.RowIndex].Cells[0];
-                if (tick.Value is bool)
+                object stored = tick.Value is bool && (bool) tick.Value ? tick.TrueValue : tick.FalseValue;
+                if (tick.Value is bool && tick.Value != stored)
                 {
-                    tick.Value = (bool) tick.Value ? tick.TrueValue : tick.FalseValue;
+                    tick.Value = stored;
                 }
             }
         }

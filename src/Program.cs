@@ -15,5 +15,20 @@ namespace gizmorip4
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new Form1());
         }
+
+        /// <summary>
+        /// Opens a folder or web page as the desktop does: the shell on Windows, xdg-open on Unix.
+        /// </summary>
+        public static void Open(string target)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                System.Diagnostics.Process.Start("xdg-open", "\"" + target + "\"");
+            }
+            else
+            {
+                System.Diagnostics.Process.Start(target);
+            }
+        }
     }
 }

@@ -96,7 +96,7 @@ namespace gizmorip4
             this.MinimizeBox = false;
             this.Name = "RegistrationForm";
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Register GizmoRip";
+            this.Text = "Register";
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -147,7 +147,7 @@ namespace gizmorip4
             {
                 countdownTimer.Stop();
                 regcode.saveRegistrationInfo(txtCode.Text, txtName.Text);
-                MessageBox.Show("Thank you for registering GizmoRip.");
+                MessageBox.Show("Thank you for registering.");
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }

@@ -42,10 +42,11 @@ namespace tests
             Directory.CreateDirectory(iTunes);
             string output;
             Form1 form = Start(3, out output);
+            bool done = false;
             Timer warning = Ui.Answer<WarningBox>(box => box.DialogResult = DialogResult.OK);
-            Timer alert = Ui.Answer<AlertBox>(box => box.Close());
+            Timer alert = Ui.Answer<AlertBox>(box => { done = true; box.Close(); });
             Ui.Click(form, "buttonRipFiles_MouseUp");
-            Ui.Pump(() => Ui.Status(form) == "Metadate has been updated for 3 tracks.");
+            Ui.Pump(() => done && Ui.Status(form) == "Metadate has been updated for 3 tracks.");
             warning.Stop();
             alert.Stop();
             XElement song3 = Library().Single(t => t.Attribute("name").Value == "Song 3");

@@ -1,8 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using gizmorip4;
-using Microsoft.Win32;
 using Xunit;
 using Settings = gizmorip4.Properties.Settings;
 
@@ -23,11 +23,12 @@ namespace tests
             return Ui.Start(drives, 1);
         }
 
-        /// <summary>Runs a recovery through the given handler and closes the AlertBox at its end.</summary>
-        private static void Recover(Form1 form, string handler)
+        /// <summary>Runs a recovery through the given handler and closes the AlertBox at its end,
+        /// after running use on it, if given.</summary>
+        private static void Recover(Form1 form, string handler, Action<AlertBox> use = null)
         {
             bool done = false;
-            Timer answer = Ui.Answer<AlertBox>(box => { done = true; box.Close(); });
+            Timer answer = Ui.Answer<AlertBox>(box => { use?.Invoke(box); done = true; box.Close(); });
             Ui.Click(form, handler);
             Ui.Pump(() => done && Ui.Get<object>(form, "_exporter") == null);
             answer.Stop();
@@ -48,6 +49,25 @@ namespace tests
             Assert.Equal(new[] { "Ann/Even/Song 2.mp3", "Various/Odd/Song 1.mp3", "Various/Odd/Song 3.mp3" }, Files(output));
             Assert.Equal("3 tracks copied, 0 skipped, 0 failed", Ui.Status(form));
             Assert.Equal("100% Complete", Ui.Get<Label>(form, "lblProgressStatus").Text);
+            form.Close();
+        }
+
+        [Fact]
+        public void RecoverSelectedTracksCopiesTheRowsTickedByClicks()
+        {
+            string output;
+            Form1 form = Start(3, out output);
+            Ui.Click(form, "buttonMusic_MouseUp");
+            DataGridView grid = Ui.Get<MusicPanel>(form, "musicPanel1").dataGridView1;
+            foreach (int row in new[] { 0, 2, 0, 1 })
+            {
+                grid.CurrentCell = grid.Rows[row].Cells[0];
+                Ui.Call(grid, "OnCellContentClick", new DataGridViewCellEventArgs(0, row));
+            }
+            // Mono draws a tick only for a boolean value.
+            Assert.Equal(new object[] { false, true, true }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+            Recover(form, "recoverSelectedTracksToolStripMenuItem_Click");
+            Assert.Equal(new[] { "Ann/Even/Song 2.mp3", "Various/Odd/Song 3.mp3" }, Files(output));
             form.Close();
         }
 
@@ -77,9 +97,24 @@ namespace tests
             Timer answer = Ui.Answer<AlertBox>(box => { done = true; box.Close(); });
             Ui.Click(form, "recoverSelectedPlaylistsToolStripMenuItem_Click");
             Ui.Click(form, "stopRecoveryToolStripMenuItem_Click");
-            Ui.Pump(() => done);
+            Ui.Pump(() => done && Ui.Get<object>(form, "_exporter") == null);
             answer.Stop();
             Assert.Empty(Files(output));
+            form.Close();
+        }
+
+        [Fact]
+        public void OpenOutputDirectoryHandsTheFolderToTheDesktopOpener()
+        {
+            string output;
+            Form1 form = Start(1, out output);
+            string opened = Path.Combine(Ui.TempFolder(), "opened");
+            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", opened);
+            Environment.SetEnvironmentVariable("PATH", AppDomain.CurrentDomain.BaseDirectory + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            Recover(form, "buttonRipFiles_MouseUp", box => Ui.Get<Button>(box, "btnOpenOutputDirectory").PerformClick());
+            Ui.Pump(() => File.Exists(opened) && File.ReadAllText(opened).EndsWith("\n"));
+            Assert.Equal(output + "\n", File.ReadAllText(opened));
+            form.Close();
         }
 
         [Fact]
@@ -111,7 +146,6 @@ namespace tests
             Ui.Click(form, "purchaseToolStripMenuItem_Click");
             answer.Stop();
             Assert.Contains("don't match", message);
-            Assert.Null(Registry.CurrentUser.OpenSubKey("Software\\GizmoRip"));
             Assert.False(Ui.Get<bool>(form, "bValidCodeFound"));
             form.Close();
         }

@@ -55,8 +55,8 @@ namespace tests
             m.Invoke(target, new object[] { target, args });
         }
 
-        /// <summary>Each time a window of type T is open, runs answer on it (on its own thread).
-        /// Works for modal windows on this thread and on the program's worker threads.</summary>
+        /// <summary>Each time a window of type T is open, runs answer on it. The program shows
+        /// every window on this thread, so the timer ticks in their modal loops.</summary>
         public static System.Windows.Forms.Timer Answer<T>(Action<T> answer) where T : Form
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -67,15 +67,7 @@ namespace tests
                 foreach (T form in Application.OpenForms.OfType<T>().Where(f => f.Visible && !done.Contains(f)).ToList())
                 {
                     done.Add(form);
-                    MethodInvoker act = () => answer(form);
-                    if (form.InvokeRequired)
-                    {
-                        form.BeginInvoke(act);
-                    }
-                    else
-                    {
-                        act();
-                    }
+                    answer(form);
                 }
             };
             timer.Start();
@@ -102,7 +94,7 @@ namespace tests
 
         public static string TempFolder()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "gizmorip-tests", Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(Path.GetTempPath(), "ripper-tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             return folder;
         }
