@@ -725,10 +725,13 @@ namespace gizmorip4
             if (e.ColumnIndex == 0 && e.RowIndex >= 0)
             {
                 DataGridViewCheckBoxCell tick = (DataGridViewCheckBoxCell) this.dataGridView1.Rows[e.RowIndex].Cells[0];
-                object stored = tick.Value is bool && (bool) tick.Value ? tick.TrueValue : tick.FalseValue;
-                if (tick.Value is bool && tick.Value != stored)
+                if (tick.Value is bool)
                 {
-                    tick.Value = stored;
+                    object stored = (bool) tick.Value ? tick.TrueValue : tick.FalseValue;
+                    if (tick.Value != stored)
+                    {
+                        tick.Value = stored;
+                    }
                 }
             }
         }
