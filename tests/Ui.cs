@@ -98,21 +98,5 @@ namespace tests
             Directory.CreateDirectory(folder);
             return folder;
         }
-
-        public static void CloseAll()
-        {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-            {
-                if (form.InvokeRequired)
-                {
-                    form.BeginInvoke((MethodInvoker)form.Close);
-                }
-                else
-                {
-                    form.Close();
-                }
-            }
-            Application.DoEvents();
-        }
     }
 }
