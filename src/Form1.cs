@@ -1797,7 +1797,8 @@ namespace gizmorip4
                 {
                     deviceInfo1.IPod = null;
                     deviceInfo1.ShowInstructions = true;
-                    activateDevicePanel();
+                    // Raised on the device listener's thread; the tabs change on the UI thread.
+                    this.Invoke(new MethodInvoker(activateDevicePanel));
                 }
             }
             catch (Exception ex)
