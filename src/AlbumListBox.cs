@@ -187,7 +187,14 @@ namespace gizmorip4
                         this.Controls.Remove(control);
                     }              
                 }
+                // The old rows are disposed with their labels, which frees their handles and
+                // handlers.
+                List<Control> oldRows = this.Controls.Cast<Control>().ToList();
                 this.Controls.Clear();
+                foreach (Control row in oldRows)
+                {
+                    row.Dispose();
+                }
                 int i = 0;
                 foreach (ImageAlbum item in _imageAlbums)
                 {
@@ -213,7 +220,7 @@ namespace gizmorip4
 
                     this.Controls.Add(panel);
 
-                    panel.Top = i * 27 + _verticalOffset;
+                    panel.Top = i * 27;
                     panel.Left = 0;
                     panel.Tag = i++;
 
@@ -221,6 +228,8 @@ namespace gizmorip4
                     _albumTitle.MouseDown += new MouseEventHandler(label_MouseDown);//When you click on the album title label.
 
                 }
+                // Then the scroll amount is applied as refreshListPosition does when scrolling.
+                refreshListPosition();
             }
         }
 

@@ -232,9 +232,9 @@ namespace gizmorip4
                     // Only the first embedded picture is considered.
                     if (file.Tag.Pictures.Length > 0)
                     {
-                        outfile = System.IO.Path.GetTempFileName();
                         if (file.Tag.Pictures[0].Data.Count > 100) // some bug in TagLib for M4A
                         {
+                            outfile = System.IO.Path.GetTempFileName();
                             File.WriteAllBytes(outfile, file.Tag.Pictures[0].Data.Data);
                             isSuccess = true;
                         }
@@ -242,20 +242,44 @@ namespace gizmorip4
 
                     if (isSuccess)
                     {
-                        // GDI+ keeps the source file locked while this Bitmap is alive.
-                        albumArtwork.BackgroundImage = new Bitmap(outfile);
-                        albumArtwork.BackgroundImageLayout = ImageLayout.Zoom;
+                        // GDI+ keeps the source file locked while a Bitmap read from it is alive,
+                        // so a copy is shown and the temp file deleted.
+                        Bitmap artwork;
+                        using (Bitmap saved = new Bitmap(outfile))
+                        {
+                            artwork = new Bitmap(saved);
+                        }
+                        File.Delete(outfile);
+                        showArtwork(artwork);
                     }
                     else
                     {
-                        this.albumArtwork.BackgroundImage = gizmorip4.Properties.Resources.no_artwork_found;
+                        showArtwork(gizmorip4.Properties.Resources.no_artwork_found);
                     }
                 }
                 catch (Exception)
                 {
-                    this.albumArtwork.BackgroundImage = gizmorip4.Properties.Resources.no_artwork_found;
+                    showArtwork(gizmorip4.Properties.Resources.no_artwork_found);
                 }
             }
+        }
+
+        /// <summary>
+        /// The artwork is read on the loader thread and shown on the UI thread. A window closed
+        /// meanwhile shows nothing.
+        /// </summary>
+        private void showArtwork(Image artwork)
+        {
+            if (this.InvokeRequired)
+            {
+                if (!this.IsDisposed)
+                {
+                    this.BeginInvoke(new Action<Image>(showArtwork), artwork);
+                }
+                return;
+            }
+            albumArtwork.BackgroundImage = artwork;
+            albumArtwork.BackgroundImageLayout = ImageLayout.Zoom;
         }
 
         private void loadTempFile(string filename)
@@ -268,10 +292,11 @@ namespace gizmorip4
                     Directory.CreateDirectory(tempfolder);
                 }
                 // A new GUID gives each load its own file. TagLib.File.Create picks its format
-                // reader from this extension.
-                string tempfile = Path.Combine(tempfolder, Guid.NewGuid().ToString() + ".m4a");
+                // reader from this extension, so the track's own is kept.
+                string tempfile = Path.Combine(tempfolder, Guid.NewGuid().ToString() + Path.GetExtension(filename));
                 _iPod.FileSystem.CopyFileFromDevice(Path.Combine(_iPod.FileSystem.DriveLetter, filename), tempfile);
                 this.displayAlbumArtwork(tempfile);
+                File.Delete(tempfile);
             }
             catch (Exception e)
             {

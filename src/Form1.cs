@@ -643,17 +643,23 @@ namespace gizmorip4
                     String tempArtworkPath = "";
                     if (f.Tag.Pictures.Length > 0)
                     {
-                        tempArtworkPath = Path.GetTempFileName();
                         // Embedded pictures of 100 bytes or less are treated as absent.
                         if (f.Tag.Pictures[0].Data.Count > 100)
                         {
+                            tempArtworkPath = Path.GetTempFileName();
                             File.WriteAllBytes(tempArtworkPath, f.Tag.Pictures[0].Data.Data);
                             foundArtwork = true;
                         }
                     }
                     if (foundArtwork)
                     {
-                        devicePanel1.albumArtwork.BackgroundImage = new Bitmap(tempArtworkPath);
+                        // A copy is shown, as GDI+ keeps a Bitmap's file locked, and the temp file
+                        // is deleted.
+                        using (Bitmap saved = new Bitmap(tempArtworkPath))
+                        {
+                            devicePanel1.albumArtwork.BackgroundImage = new Bitmap(saved);
+                        }
+                        File.Delete(tempArtworkPath);
                         devicePanel1.albumArtwork.BackgroundImageLayout = ImageLayout.Zoom;
                     }
                     else
@@ -689,8 +695,8 @@ namespace gizmorip4
                         Directory.CreateDirectory(temp_dir);
                     }
                     // GUID names avoid collisions in the shared GizmoRip temp folder. The copy
-                    // always gets .m4a whatever the source type.
-                    path = Path.Combine(temp_dir, Guid.NewGuid().ToString() + ".m4a");
+                    // keeps the track's extension, from which TagLib picks its reader.
+                    path = Path.Combine(temp_dir, Guid.NewGuid().ToString() + Path.GetExtension(filename));
                     _iPod.FileSystem.CopyFileFromDevice(Path.Combine(_iPod.FileSystem.DriveLetter, filename), path);
                     temp_files.Add(filename, path);
                 }
@@ -721,7 +727,7 @@ namespace gizmorip4
                     {
                         Directory.CreateDirectory(temp_dir);
                     }
-                    path = Path.Combine(temp_dir, Guid.NewGuid().ToString() + ".m4a");
+                    path = Path.Combine(temp_dir, Guid.NewGuid().ToString() + Path.GetExtension(filename));
                     _iPod.FileSystem.CopyFileFromDevice(Path.Combine(_iPod.FileSystem.DriveLetter, filename), path);
                     temp_files.Add(filename, path);
                 }
@@ -871,6 +877,23 @@ namespace gizmorip4
                 // AssertIsWritable failures are only reported. The lock is still taken and the UI
                 // still filled for browsing. A null selection throws and is logged by the outer
                 // catch.
+                // The device switched away from is saved and released, as on closing; a device
+                // already removed can't be, and that is only logged.
+                if (_iPod != null && _iPod != devicePanel1.SelectedIpod)
+                {
+                    try
+                    {
+                        _iPod.SaveChanges();
+                        _iPod.ReleaseLock();
+                    }
+                    catch (Exception ex)
+                    {
+                        if (eventLog != null)
+                        {
+                            eventLog.WriteLog(ex.Message);
+                        }
+                    }
+                }
                 _iPod = devicePanel1.SelectedIpod;
 
                 try
@@ -886,7 +909,8 @@ namespace gizmorip4
                     MessageBox.Show(ex.Message);
                 }
 
-                // Held until the form closes, where it is released after saving changes.
+                // Held until another device is chosen or the form closes, where it is released
+                // after saving changes.
                 _iPod.AcquireLock();
                 musicPanel1.SelectedIPod = _iPod;
                 SetupUI();
@@ -1649,7 +1673,8 @@ namespace gizmorip4
                 {
                     addDeviceListItem(iPod);
                 }
-                devicePanel1.SelectFirstDevice();
+                // Called from the search thread; the list is changed on the UI thread.
+                this.Invoke(new MethodInvoker(devicePanel1.SelectFirstDevice));
             }
             catch (Exception ex)
             { 
@@ -2074,9 +2099,11 @@ namespace gizmorip4
                     int i;
                     foreach (SharePodLib.Parsers.Artwork.ImageAlbum imgA in _iPod.Photos.Albums)
                     {
-                        // The album title is used as the folder name as it stands. If the folder
-                        // cannot be created, images from that album go to the root output folder.
-                        outputAlbumDirectory=Path.Combine(outputPhotoFolder, imgA.Title);
+                        // The album title names the folder and the files, with each character that a
+                        // file name can't hold replaced by "_". If the folder cannot be created,
+                        // images from that album go to the root output folder.
+                        String albumTitle = String.Join("_", imgA.Title.Split(Path.GetInvalidFileNameChars()));
+                        outputAlbumDirectory=Path.Combine(outputPhotoFolder, albumTitle);
                         try
                         {
                             if (!System.IO.Directory.Exists(outputAlbumDirectory))
@@ -2099,12 +2126,12 @@ namespace gizmorip4
                             // The "00" format pads to at least two digits. For example, album
                             // "Trip", i = 3 and ".jpg" give Trip\Trip 03.jpg, and i = 123 gives
                             // Trip 123.jpg.
-                            fullLocalFilename = Path.Combine(outputAlbumDirectory, imgA.Title + " " + i.ToString("00") + defaultExtension);
+                            fullLocalFilename = Path.Combine(outputAlbumDirectory, albumTitle + " " + i.ToString("00") + defaultExtension);
                             // Skips past names that already exist on disk, stopping the search
                             // once i reaches 10000.
                             while(File.Exists(fullLocalFilename) && i<10000){
                                 i=i+1;
-                                fullLocalFilename = Path.Combine(outputAlbumDirectory, imgA.Title + " " + i.ToString("00") + defaultExtension);
+                                fullLocalFilename = Path.Combine(outputAlbumDirectory, albumTitle + " " + i.ToString("00") + defaultExtension);
                             }
                             i=i+1;
                             Image img2 = (Image)img.LargestFormat.LoadFromFile();
@@ -2131,6 +2158,7 @@ namespace gizmorip4
                             {
                                 img2.Save(fullLocalFilename, System.Drawing.Imaging.ImageFormat.Jpeg);
                             }
+                            img2.Dispose();
                             // Only images found on disk after saving are counted, so the total and
                             // the scrubber reflect files actually written.
                             if (File.Exists(fullLocalFilename))
@@ -2188,6 +2216,7 @@ namespace gizmorip4
             catch (Exception ex)
             {
                 exportingPhotos = false;
+                setRipButtonActive(false);
                 eventLog.WriteLog(ex.Message);
             }
 
@@ -2204,7 +2233,7 @@ namespace gizmorip4
             {
                 onlySelectedTracks = onlySelected;
                 // Only one music export runs at a time. _exporter stays non-null from here until
-                // Exporter_Completed finishes.
+                // Exporter_Completed finishes or the copy thread fails.
                 if (_exporter == null)
                 {
                     setRipButtonActive(true);
@@ -2219,8 +2248,10 @@ namespace gizmorip4
                     if ((Properties.Settings.Default.EnableITunesImport == false) || wb.ShowDialog() == DialogResult.OK)
                     {
                         // A new exporter is created for each run, so the event handlers are
-                        // attached to it afresh in StartMusicRecoverThread.
+                        // attached to it afresh in StartMusicRecoverThread. A run declined
+                        // earlier leaves bCanceled set, so it is cleared for this one.
                         _exporter = new IPodFileExporter(_iPod);
+                        bCanceled = false;
                         if (onlySelected)
                         {
                             eventLog.WriteLog("Recovering Selected Tracks");
@@ -2410,6 +2441,10 @@ namespace gizmorip4
             catch (Exception ex)
             {
                 eventLog.WriteLog(ex.Message);
+                // The run has ended, so another may start, as after Exporter_Completed.
+                _exporter = null;
+                setRipButtonActive(false);
+                deviceInfo1.ShowRestoring = false;
                 SetStatusMessage("There was an error copying your music.");
             }
         }
@@ -2666,7 +2701,7 @@ namespace gizmorip4
                 // export can begin while that dialog is open.
                 _exporter = null;
                 // bCanceled is set by Stop Recovery or by declining the warning box. It is cleared
-                // only here, at the end of a completed run.
+                // here, at the end of a completed run, and when a run starts.
                 bCanceled = false;
             }
             catch (Exception ex)

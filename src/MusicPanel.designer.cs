@@ -215,8 +215,9 @@ namespace gizmorip4
             {
                 DetailsView view = new DetailsView();
                 view._iPod = this._iPod;
-                view.CurrentTrack = this.currentTrack;
+                // Shown first: the artwork loader hands its picture to the window's handle.
                 view.Show();
+                view.CurrentTrack = this.currentTrack;
             }
             catch (Exception exception)
             {
@@ -525,6 +526,8 @@ namespace gizmorip4
                     {
                         this.currentTrack.Rating = this.iPodRating0;
                     }
+                    // The stars are drawn from the track, so the cell is redrawn to show the change.
+                    this.dataGridView1.InvalidateCell(info.ColumnIndex, info.RowIndex);
                 }
             }
             catch (Exception exception)

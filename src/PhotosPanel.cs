@@ -101,7 +101,9 @@ namespace gizmorip4
         /// <summary>
         /// Rebuilds the grid for the current album. If the container is narrower than 100 px,
         /// picCols is 0, the division throws, the catch logs it, and no pictures are added.
+        /// Synchronized, so an album chosen while another loads waits for it and then replaces it.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void updateImageContainerThread()
         {
             try
@@ -181,7 +183,14 @@ namespace gizmorip4
                 ImageContainer.Invoke(new clearImagesDelegate(this.clearImages));
                 return;
             }
+            // The removed pictures and their thumbnails are disposed, freeing handles and memory.
+            Control[] oldPictures = ImageContainer.Controls.Cast<Control>().ToArray();
             ImageContainer.Controls.Clear();
+            foreach (Control picture in oldPictures)
+            {
+                picture.BackgroundImage.Dispose();
+                picture.Dispose();
+            }
         }
 
         
