@@ -148,8 +148,8 @@ namespace gizmorip4
             if (this.txtExportDirectory.Text != "")
             {
                 // The browser opens at the parent of the current folder, or of the program's
-                // folder when the box is empty.
-                this.folderBrowserDialog1.SelectedPath = System.IO.Directory.GetParent(this.txtExportDirectory.Text).ToString();
+                // folder when the box is empty. A drive root has no parent and opens as itself.
+                this.folderBrowserDialog1.SelectedPath = (System.IO.Directory.GetParent(this.txtExportDirectory.Text) ?? new DirectoryInfo(this.txtExportDirectory.Text)).ToString();
             }
             else
             {
@@ -231,7 +231,7 @@ namespace gizmorip4
             if (this.txtExportPhotosDirectory.Text != "")
             {
                 this.folderBrowserDialog1.SelectedPath
-                    = System.IO.Directory.GetParent(this.txtExportPhotosDirectory.Text).ToString();
+                    = (System.IO.Directory.GetParent(this.txtExportPhotosDirectory.Text) ?? new DirectoryInfo(this.txtExportPhotosDirectory.Text)).ToString();
             }
             else
             {

@@ -43,8 +43,13 @@ namespace tests
             string output;
             Form1 form = Start(3, out output);
             bool done = false;
-            Timer warning = Ui.Answer<WarningBox>(box => box.DialogResult = DialogResult.OK);
+            // A run declined at the warning leaves the next accepted one to restore the metadata.
+            DialogResult answer = DialogResult.Cancel;
+            Timer warning = Ui.Answer<WarningBox>(box => box.DialogResult = answer);
             Timer alert = Ui.Answer<AlertBox>(box => { done = true; box.Close(); });
+            Ui.Click(form, "buttonRipFiles_MouseUp");
+            Assert.Equal("Recovery canceled", Ui.Status(form));
+            answer = DialogResult.OK;
             Ui.Click(form, "buttonRipFiles_MouseUp");
             Ui.Pump(() => done && Ui.Status(form) == "Metadate has been updated for 3 tracks.");
             warning.Stop();

@@ -115,5 +115,22 @@ namespace tests
             Assert.Equal(2, Ui.Get<ComboBox>(again, "cbImageTypes").SelectedIndex);
             again.Dispose();
         }
+
+        [Fact]
+        public void BrowsingFromADriveRootOpensTheFolderBrowserThere()
+        {
+            PreferencesDlg dlg = new PreferencesDlg();
+            FolderBrowserDialog browser = Ui.Get<FolderBrowserDialog>(dlg, "folderBrowserDialog1");
+            foreach (string box in new[] { "txtExportDirectory", "txtExportPhotosDirectory" })
+            {
+                browser.SelectedPath = "";
+                Ui.Get<TextBox>(dlg, box).Text = "/";
+                Timer cancel = Ui.Answer<Form>(f => f.DialogResult = DialogResult.Cancel);
+                Ui.Call(dlg, box == "txtExportDirectory" ? "btnBrowseDir_Click" : "btnBrowsePhotoDir_Click", null, EventArgs.Empty);
+                cancel.Stop();
+                Assert.Equal("/", browser.SelectedPath);
+            }
+            dlg.Dispose();
+        }
     }
 }

@@ -89,6 +89,25 @@ namespace tests
         }
 
         [Fact]
+        public void AFailedCopyEndsTheRunSoTheNextCanStart()
+        {
+            string output;
+            Form1 form = Start(1, out output);
+            // Without an export folder, the copy goes to Music/GizmoRip, here a file.
+            string music = Ui.TempFolder();
+            File.WriteAllText(Path.Combine(music, "GizmoRip"), "");
+            Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", music);
+            Settings.Default.ExportDirectory = "";
+            Ui.Click(form, "buttonRipFiles_MouseUp");
+            Ui.Pump(() => Ui.Status(form) == "There was an error copying your music.");
+            Environment.SetEnvironmentVariable("XDG_MUSIC_DIR", null);
+            Settings.Default.ExportDirectory = output;
+            Recover(form, "buttonRipFiles_MouseUp");
+            Assert.Single(Files(output));
+            form.Close();
+        }
+
+        [Fact]
         public void StopRecoveryEndsTheCopy()
         {
             string output;
