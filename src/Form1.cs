@@ -2336,10 +2336,15 @@ namespace gizmorip4
         {
             try
             {
-                timer2 = new System.Windows.Forms.Timer();
-                timer2.Interval = 1000;
-                timer2.Tick += new EventHandler(timer2_Tick);
-                timer2.Start();
+                // A forms timer ticks on the thread that runs the message loop, so it is started
+                // there, on the UI thread.
+                this.Invoke((MethodInvoker)delegate
+                {
+                    timer2 = new System.Windows.Forms.Timer();
+                    timer2.Interval = 1000;
+                    timer2.Tick += new EventHandler(timer2_Tick);
+                    timer2.Start();
+                });
                 itunes = new iTunesAppClass();
             }
             catch (System.Runtime.InteropServices.COMException cex)
