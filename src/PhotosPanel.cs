@@ -25,6 +25,7 @@ namespace gizmorip4
         
         #region objects
         private IPodImage currentImage;
+        private readonly object albumLoading = new object();
         #endregion
 
         #region events
@@ -92,7 +93,9 @@ namespace gizmorip4
                 // Thumbnails are loaded on a worker thread so the form stays responsive; controls
                 // are only touched through AddImage and clearImages, which marshal to the UI
                 // thread.
-                Thread newThread = new Thread(new ThreadStart(updateImageContainerThread));
+                // One load at a time: an album chosen while another loads waits for it and then
+                // replaces it.
+                Thread newThread = new Thread(delegate () { lock (albumLoading) { updateImageContainerThread(); } });
                 newThread.Start();
             }
             catch (Exception ex) { if (eventLog != null) eventLog.WriteLog(ex.Message); }
@@ -101,9 +104,7 @@ namespace gizmorip4
         /// <summary>
         /// Rebuilds the grid for the current album. If the container is narrower than 100 px,
         /// picCols is 0, the division throws, the catch logs it, and no pictures are added.
-        /// Synchronized, so an album chosen while another loads waits for it and then replaces it.
         /// </summary>
-        [MethodImpl(MethodImplOptions.Synchronized)]
         private void updateImageContainerThread()
         {
             try
