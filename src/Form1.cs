@@ -874,9 +874,6 @@ namespace gizmorip4
         {
             try
             {
-                // AssertIsWritable failures are only reported. The lock is still taken and the UI
-                // still filled for browsing. A null selection throws and is logged by the outer
-                // catch.
                 // The device switched away from is saved and released, as on closing; a device
                 // already removed can't be, and that is only logged.
                 if (_iPod != null && _iPod != devicePanel1.SelectedIpod)
@@ -894,6 +891,9 @@ namespace gizmorip4
                         }
                     }
                 }
+                // AssertIsWritable failures are only reported. The lock is still taken and the UI
+                // still filled for browsing. A null selection throws and is logged by the outer
+                // catch.
                 _iPod = devicePanel1.SelectedIpod;
 
                 try
