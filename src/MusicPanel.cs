@@ -1,7 +1,6 @@
 namespace gizmorip4
 {
     using System;
-    using System.Collections;
     using System.ComponentModel;
     using System.Data;
     using System.Diagnostics;
@@ -29,39 +28,39 @@ namespace gizmorip4
             this.dataGridView1.DefaultCellStyle.SelectionForeColor = Color.Black;
             this.dataGridView1.AllowUserToResizeRows = false;
             this.customVerticalScrollbar1.ScrollPositionChanged += new EventHandler(this.customVerticalScrollbar1_ScrollPositionChanged);
-            DataGridViewCheckBoxColumn column = new DataGridViewCheckBoxColumn();
-            column.Width = 0x19;
-            column.TrueValue = true;
-            column.FalseValue = false;
+            DataGridViewCheckBoxColumn checkColumn = new DataGridViewCheckBoxColumn();
+            checkColumn.Width = 25;
+            checkColumn.TrueValue = true;
+            checkColumn.FalseValue = false;
             this.dataGridView1.Visible = false;
-            this.dataGridView1.Columns.Insert(0, column);
-            DataGridViewImageColumn column2 = new DataGridViewImageColumn();
-            column2.Name = "Type";
-            column2.HeaderText = "Type";
-            column2.Width = 0x22;
-            this.dataGridView1.Columns.Insert(1, column2);
-            DataGridViewTextBoxColumn column3 = new DataGridViewTextBoxColumn();
-            column3.HeaderText = "Title";
-            column3.Name = "Title";
-            column3.DataPropertyName = "Title";
-            column3.ReadOnly = true;
-            this.dataGridView1.Columns.Insert(2, column3);
-            DataGridViewTextBoxColumn column4 = new DataGridViewTextBoxColumn();
-            column4.HeaderText = "Artist";
-            column4.Name = "Artist";
-            column4.DataPropertyName = "Artist";
-            column4.ReadOnly = true;
-            this.dataGridView1.Columns.Insert(3, column4);
-            DataGridViewTextBoxColumn column5 = new DataGridViewTextBoxColumn();
-            column5.HeaderText = "Album";
-            column5.Name = "Album";
-            column5.DataPropertyName = "Album";
-            column5.ReadOnly = true;
-            this.dataGridView1.Columns.Insert(4, column5);
-            DataGridViewImageColumn column6 = new DataGridViewImageColumn();
-            column6.Name = "Ratings";
-            column6.HeaderText = "Ratings";
-            this.dataGridView1.Columns.Insert(5, column6);
+            this.dataGridView1.Columns.Insert(0, checkColumn);
+            DataGridViewImageColumn typeColumn = new DataGridViewImageColumn();
+            typeColumn.Name = "Type";
+            typeColumn.HeaderText = "Type";
+            typeColumn.Width = 34;
+            this.dataGridView1.Columns.Insert(1, typeColumn);
+            DataGridViewTextBoxColumn titleColumn = new DataGridViewTextBoxColumn();
+            titleColumn.HeaderText = "Title";
+            titleColumn.Name = "Title";
+            titleColumn.DataPropertyName = "Title";
+            titleColumn.ReadOnly = true;
+            this.dataGridView1.Columns.Insert(2, titleColumn);
+            DataGridViewTextBoxColumn artistColumn = new DataGridViewTextBoxColumn();
+            artistColumn.HeaderText = "Artist";
+            artistColumn.Name = "Artist";
+            artistColumn.DataPropertyName = "Artist";
+            artistColumn.ReadOnly = true;
+            this.dataGridView1.Columns.Insert(3, artistColumn);
+            DataGridViewTextBoxColumn albumColumn = new DataGridViewTextBoxColumn();
+            albumColumn.HeaderText = "Album";
+            albumColumn.Name = "Album";
+            albumColumn.DataPropertyName = "Album";
+            albumColumn.ReadOnly = true;
+            this.dataGridView1.Columns.Insert(4, albumColumn);
+            DataGridViewImageColumn ratingsColumn = new DataGridViewImageColumn();
+            ratingsColumn.Name = "Ratings";
+            ratingsColumn.HeaderText = "Ratings";
+            this.dataGridView1.Columns.Insert(5, ratingsColumn);
             this.populateContextMenu();
         }
         
@@ -145,14 +144,14 @@ namespace gizmorip4
         {
             get
             {
-                bool flag = false;
+                bool tracksSelected = false;
                 try
                 {
-                    foreach (DataGridViewRow row in (IEnumerable) this.dataGridView1.Rows)
+                    foreach (DataGridViewRow row in this.dataGridView1.Rows)
                     {
                         if (((DataGridViewCheckBoxCell) row.Cells[0]).Value == ((DataGridViewCheckBoxCell) row.Cells[0]).TrueValue)
                         {
-                            flag = true;
+                            tracksSelected = true;
                             break;
                         }
                     }
@@ -164,7 +163,7 @@ namespace gizmorip4
                         this.eventLog.WriteLog(exception.Message);
                     }
                 }
-                return flag;
+                return tracksSelected;
             }
         }
         
@@ -177,12 +176,12 @@ namespace gizmorip4
                 this.contextMenu.MenuItems.Add("Deselect All", new EventHandler(this.deselectAllTracks));
                 this.contextMenu.MenuItems.Add("Recover Selected Tracks", new EventHandler(this.recoverSelectedTracks));
                 this.contextMenu.MenuItems.Add("Recover Selected Playlists", new EventHandler(this.recoverSelectedPlaylists));
-                this.contextMenu2.MenuItems.Add("0 stars", new EventHandler(this.set_zero_stars));
-                this.contextMenu2.MenuItems.Add("1 stars", new EventHandler(this.set_one_stars));
-                this.contextMenu2.MenuItems.Add("2 stars", new EventHandler(this.set_two_stars));
-                this.contextMenu2.MenuItems.Add("3 stars", new EventHandler(this.set_three_stars));
-                this.contextMenu2.MenuItems.Add("4 stars", new EventHandler(this.set_four_stars));
-                this.contextMenu2.MenuItems.Add("5 stars", new EventHandler(this.set_five_stars));
+                this.ratingsMenu.MenuItems.Add("0 stars", new EventHandler(this.set_zero_stars));
+                this.ratingsMenu.MenuItems.Add("1 stars", new EventHandler(this.set_one_stars));
+                this.ratingsMenu.MenuItems.Add("2 stars", new EventHandler(this.set_two_stars));
+                this.ratingsMenu.MenuItems.Add("3 stars", new EventHandler(this.set_three_stars));
+                this.ratingsMenu.MenuItems.Add("4 stars", new EventHandler(this.set_four_stars));
+                this.ratingsMenu.MenuItems.Add("5 stars", new EventHandler(this.set_five_stars));
             }
             catch (Exception exception)
             {
@@ -280,7 +279,7 @@ namespace gizmorip4
         {
             try
             {
-                foreach (DataGridViewRow row in (IEnumerable) this.dataGridView1.Rows)
+                foreach (DataGridViewRow row in this.dataGridView1.Rows)
                 {
                     ((DataGridViewCheckBoxCell) row.Cells[0]).Value = ((DataGridViewCheckBoxCell) row.Cells[0]).TrueValue;
                 }
@@ -298,7 +297,7 @@ namespace gizmorip4
         {
             try
             {
-                foreach (DataGridViewRow row in (IEnumerable) this.dataGridView1.Rows)
+                foreach (DataGridViewRow row in this.dataGridView1.Rows)
                 {
                     ((DataGridViewCheckBoxCell) row.Cells[0]).Value = ((DataGridViewCheckBoxCell) row.Cells[0]).FalseValue;
                 }
@@ -317,13 +316,13 @@ namespace gizmorip4
             try
             {
                 int position = this.customVerticalScrollbar1.Position;
-                int num2 = Convert.ToInt32(this.dataGridView1.Rows.Count / 100) + 1;
-                int num3 = position * num2;
-                if (num3 >= this.dataGridView1.Rows.Count)
+                int rowsPerPercent = this.dataGridView1.Rows.Count / 100 + 1;
+                int firstRow = position * rowsPerPercent;
+                if (firstRow >= this.dataGridView1.Rows.Count)
                 {
-                    num3 = this.dataGridView1.Rows.Count - num2;
+                    firstRow = this.dataGridView1.Rows.Count - rowsPerPercent;
                 }
-                this.dataGridView1.FirstDisplayedScrollingRowIndex = num3;
+                this.dataGridView1.FirstDisplayedScrollingRowIndex = firstRow;
             }
             catch (Exception exception)
             {
@@ -346,19 +345,19 @@ namespace gizmorip4
                 if ((this.dataGridView1.Columns["Artist"].Index == e.ColumnIndex) && (e.RowIndex >= 0))
                 {
                     Rectangle rect = new Rectangle(e.CellBounds.X + 1, e.CellBounds.Y + 1, e.CellBounds.Width - 4, e.CellBounds.Height - 4);
-                    using (Brush brush = new SolidBrush(this.dataGridView1.GridColor))
+                    using (Brush gridBrush = new SolidBrush(this.dataGridView1.GridColor))
                     {
-                        using (Brush brush2 = new SolidBrush(e.CellStyle.BackColor))
+                        using (Brush backgroundBrush = new SolidBrush(e.CellStyle.BackColor))
                         {
-                            using (Pen pen = new Pen(brush))
+                            using (Pen pen = new Pen(gridBrush))
                             {
-                                e.Graphics.FillRectangle(brush2, e.CellBounds);
+                                e.Graphics.FillRectangle(backgroundBrush, e.CellBounds);
                                 e.Graphics.DrawLine(pen, e.CellBounds.Left, e.CellBounds.Bottom - 1, e.CellBounds.Right - 1, e.CellBounds.Bottom - 1);
                                 e.Graphics.DrawLine(pen, e.CellBounds.Right - 1, e.CellBounds.Top, e.CellBounds.Right - 1, e.CellBounds.Bottom);
                                 e.Graphics.DrawRectangle(Pens.Blue, rect);
                                 if (e.Value != null)
                                 {
-                                    e.Graphics.DrawString((string) e.Value, e.CellStyle.Font, Brushes.Crimson, (float) (e.CellBounds.X + 2), (float) (e.CellBounds.Y + 2), StringFormat.GenericDefault);
+                                    e.Graphics.DrawString((string) e.Value, e.CellStyle.Font, Brushes.Crimson, e.CellBounds.X + 2, e.CellBounds.Y + 2, StringFormat.GenericDefault);
                                 }
                                 e.Handled = true;
                             }
@@ -375,12 +374,12 @@ namespace gizmorip4
             }
         }
 
-        private byte[] ImageToBytes(Bitmap bm)
+        private byte[] ImageToBytes(Bitmap bitmap)
         {
             try
             {
                 MemoryStream stream = new MemoryStream();
-                bm.Save(stream, System.Drawing.Imaging.ImageFormat.Bmp);
+                bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Bmp);
                 return stream.ToArray();
             }
             catch (Exception exception)
@@ -424,10 +423,10 @@ namespace gizmorip4
                 }
                 if (this.dataGridView1.Columns[e.ColumnIndex].Name.Equals("Ratings"))
                 {
-                    DataGridViewRow row2 = this.dataGridView1.Rows[e.RowIndex];
-                    if (row2.Cells["Rating"] != null)
+                    DataGridViewRow row = this.dataGridView1.Rows[e.RowIndex];
+                    if (row.Cells["Rating"] != null)
                     {
-                        int starRating = ((SharePodLib.DataTypes.IPodRating) row2.Cells["Rating"].Value).StarRating;
+                        int starRating = ((SharePodLib.DataTypes.IPodRating) row.Cells["Rating"].Value).StarRating;
                         e.Value = Properties.Resources.stars0;
                         switch (starRating)
                         {
@@ -459,8 +458,7 @@ namespace gizmorip4
                 }
                 if (this.dataGridView1.Columns[e.ColumnIndex].Name.Equals("Rating"))
                 {
-                    int num2 = ((SharePodLib.DataTypes.IPodRating) e.Value).StarRating;
-                    DataGridViewCell cell = this.dataGridView1[e.ColumnIndex, e.RowIndex];
+                    int starRating = ((SharePodLib.DataTypes.IPodRating) e.Value).StarRating;
                     e.FormattingApplied = true;
                 }
             }
@@ -491,7 +489,7 @@ namespace gizmorip4
                         this.currentCell = this.dataGridView1.Rows[info.RowIndex].Cells[info.ColumnIndex];
                         if ((info.Type == DataGridViewHitTestType.Cell) && (info.ColumnIndex == 5))
                         {
-                            this.contextMenu2.Show(this.dataGridView1, new Point(e.X, e.Y));
+                            this.ratingsMenu.Show(this.dataGridView1, new Point(e.X, e.Y));
                         }
                         else if ((info.Type == DataGridViewHitTestType.Cell) && (info.ColumnIndex >= 0))
                         {
@@ -543,7 +541,7 @@ namespace gizmorip4
         {
             if (this.selectedIndexChangedHandler != null)
             {
-                this.selectedIndexChangedHandler(this.CurrentCell, new EventArgs());
+                this.selectedIndexChangedHandler(this.clickedGrid, new EventArgs());
             }
         }
 
@@ -551,7 +549,7 @@ namespace gizmorip4
         {
             if (this.playSelectedTrackHandler != null)
             {
-                this.playSelectedTrackHandler(this.CurrentCell, new EventArgs());
+                this.playSelectedTrackHandler(this.clickedGrid, new EventArgs());
             }
         }
 
@@ -561,7 +559,7 @@ namespace gizmorip4
             {
                 if ((this.dataGridView1.Rows != null) && (e.RowIndex >= 0))
                 {
-                    this.CurrentCell = (DataGridView) sender;
+                    this.clickedGrid = (DataGridView) sender;
                     this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Selected = false;
                     this.signalSelectedIndexChanged();
                 }
@@ -586,7 +584,7 @@ namespace gizmorip4
             {
                 if ((e.ColumnIndex != 5) && ((this.dataGridView1.Rows != null) && (e.RowIndex >= 0)))
                 {
-                    this.CurrentCell = (DataGridView) sender;
+                    this.clickedGrid = (DataGridView) sender;
                     this.dataGridView1.Rows[e.RowIndex].Selected = true;
                     this.signalPlaySelectedTrack();
                 }
@@ -750,42 +748,42 @@ namespace gizmorip4
 
         private void InitializeComponent()
         {
-            DataGridViewCellStyle style = new DataGridViewCellStyle();
-            DataGridViewCellStyle style2 = new DataGridViewCellStyle();
-            DataGridViewCellStyle style3 = new DataGridViewCellStyle();
+            DataGridViewCellStyle columnHeaderStyle = new DataGridViewCellStyle();
+            DataGridViewCellStyle cellStyle = new DataGridViewCellStyle();
+            DataGridViewCellStyle rowHeaderStyle = new DataGridViewCellStyle();
             this.dataGridView1 = new DataGridView();
             this.customVerticalScrollbar1 = new CustomVerticalScrollbar();
             ((ISupportInitialize) this.dataGridView1).BeginInit();
             base.SuspendLayout();
             this.dataGridView1.Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top | AnchorStyles.Bottom;
-            style.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            style.BackColor = SystemColors.Control;
-            style.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            style.ForeColor = SystemColors.WindowText;
-            style.SelectionBackColor = SystemColors.Highlight;
-            style.SelectionForeColor = SystemColors.HighlightText;
-            style.WrapMode = DataGridViewTriState.True;
-            this.dataGridView1.ColumnHeadersDefaultCellStyle = style;
+            columnHeaderStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            columnHeaderStyle.BackColor = SystemColors.Control;
+            columnHeaderStyle.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            columnHeaderStyle.ForeColor = SystemColors.WindowText;
+            columnHeaderStyle.SelectionBackColor = SystemColors.Highlight;
+            columnHeaderStyle.SelectionForeColor = SystemColors.HighlightText;
+            columnHeaderStyle.WrapMode = DataGridViewTriState.True;
+            this.dataGridView1.ColumnHeadersDefaultCellStyle = columnHeaderStyle;
             this.dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            style2.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            style2.BackColor = SystemColors.Window;
-            style2.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            style2.ForeColor = SystemColors.ControlText;
-            style2.SelectionBackColor = SystemColors.Highlight;
-            style2.SelectionForeColor = SystemColors.HighlightText;
-            style2.WrapMode = DataGridViewTriState.False;
-            this.dataGridView1.DefaultCellStyle = style2;
+            cellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            cellStyle.BackColor = SystemColors.Window;
+            cellStyle.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            cellStyle.ForeColor = SystemColors.ControlText;
+            cellStyle.SelectionBackColor = SystemColors.Highlight;
+            cellStyle.SelectionForeColor = SystemColors.HighlightText;
+            cellStyle.WrapMode = DataGridViewTriState.False;
+            this.dataGridView1.DefaultCellStyle = cellStyle;
             this.dataGridView1.Location = new Point(0, 0);
             this.dataGridView1.Name = "dataGridView1";
-            style3.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            style3.BackColor = SystemColors.Control;
-            style3.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            style3.ForeColor = SystemColors.WindowText;
-            style3.SelectionBackColor = SystemColors.Highlight;
-            style3.SelectionForeColor = SystemColors.HighlightText;
-            style3.WrapMode = DataGridViewTriState.True;
-            this.dataGridView1.RowHeadersDefaultCellStyle = style3;
-            this.dataGridView1.Size = new Size(0x22d, 0x19d);
+            rowHeaderStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            rowHeaderStyle.BackColor = SystemColors.Control;
+            rowHeaderStyle.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            rowHeaderStyle.ForeColor = SystemColors.WindowText;
+            rowHeaderStyle.SelectionBackColor = SystemColors.Highlight;
+            rowHeaderStyle.SelectionForeColor = SystemColors.HighlightText;
+            rowHeaderStyle.WrapMode = DataGridViewTriState.True;
+            this.dataGridView1.RowHeadersDefaultCellStyle = rowHeaderStyle;
+            this.dataGridView1.Size = new Size(557, 413);
             this.dataGridView1.TabIndex = 0;
             this.dataGridView1.CellMouseClick += new DataGridViewCellMouseEventHandler(this.dataGridView1_CellMouseClick);
             this.dataGridView1.CellDoubleClick += new DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
@@ -800,10 +798,10 @@ namespace gizmorip4
             this.dataGridView1.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(this.dataGridView1_DataSourceChanged);
             this.customVerticalScrollbar1.Anchor = AnchorStyles.Top | AnchorStyles.Right | AnchorStyles.Bottom;
             this.customVerticalScrollbar1.BackColor = Color.WhiteSmoke;
-            this.customVerticalScrollbar1.Location = new Point(0x233, 4);
+            this.customVerticalScrollbar1.Location = new Point(563, 4);
             this.customVerticalScrollbar1.Name = "customVerticalScrollbar1";
             this.customVerticalScrollbar1.Position = 0;
-            this.customVerticalScrollbar1.Size = new Size(10, 0x196);
+            this.customVerticalScrollbar1.Size = new Size(10, 406);
             this.customVerticalScrollbar1.TabIndex = 1;
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
@@ -818,7 +816,7 @@ namespace gizmorip4
         private IContainer components;
         public EventLog eventLog;
         private ContextMenu contextMenu = new ContextMenu();
-        private ContextMenu contextMenu2 = new ContextMenu();
+        private ContextMenu ratingsMenu = new ContextMenu();
         private SharePodLib.IPod _iPod;
         private SharePodLib.Parsers.iTunesDB.Track currentTrack;
         private SharePodLib.DataTypes.IPodRating iPodRating0 = new SharePodLib.DataTypes.IPodRating(0);
@@ -828,7 +826,7 @@ namespace gizmorip4
         private SharePodLib.DataTypes.IPodRating iPodRating4 = new SharePodLib.DataTypes.IPodRating(4);
         private SharePodLib.DataTypes.IPodRating iPodRating5 = new SharePodLib.DataTypes.IPodRating(5);
         private DataGridViewCell currentCell;
-        private DataGridView CurrentCell;
+        private DataGridView clickedGrid;
         public DataGridView dataGridView1;
         private CustomVerticalScrollbar customVerticalScrollbar1;
     }
