@@ -99,7 +99,7 @@ namespace gizmorip4
         /// <summary>
         /// Background thread for device search.
         /// </summary>
-        private Thread ms_oThread = null;
+        private Thread searchThread = null;
         private string _exportDirectory = "";
         /// <summary>
         /// Non-null exactly while a music export is in progress.
@@ -114,7 +114,7 @@ namespace gizmorip4
         /// </summary>
         public int tracksProcessed = 0;
         private System.Windows.Forms.Timer timer2;
-        private int check;
+        private int iTunesWaitTicks;
         //Used for the delegate override
         public delegate void SetStatusMessageDelegate(String input);
         public delegate void addDeviceListItemDelegate(IPod target);
@@ -249,7 +249,7 @@ namespace gizmorip4
 
         private void deviceInfo1_RestoreAllTracks(object sender, EventArgs e)
         {
-            StartRecover2();
+            StartRecover();
         }
 
         private void checkForRegistrationCode()
@@ -582,11 +582,11 @@ namespace gizmorip4
                 this.Invalidate();
                 if (_iPod.FileSystem.DriveLetter != "/")
                 {
-                    devicePanel1.OpenMovie(_iPod.FileSystem.DriveLetter + ((Track)((DataGridView)sender).CurrentRow.DataBoundItem).FilePath);
+                    devicePanel1.OpenMovie(_iPod.FileSystem.DriveLetter + t.FilePath);
                 }
                 else
                 {
-                    loadTempFileForPlayback(((Track)((DataGridView)sender).CurrentRow.DataBoundItem).FilePath);
+                    loadTempFileForPlayback(t.FilePath);
                 }
             }
             catch (Exception ex)
@@ -613,11 +613,11 @@ namespace gizmorip4
                         // Otherwise it is read straight from the drive path.
                         if (_iPod.FileSystem.DriveLetter != "/")
                         {
-                            displayAlbumArtwork(_iPod.FileSystem.DriveLetter + ((Track)((DataGridView)sender).CurrentRow.DataBoundItem).FilePath);
+                            displayAlbumArtwork(_iPod.FileSystem.DriveLetter + ((Track)dgv.CurrentRow.DataBoundItem).FilePath);
                         }
                         else
                         {
-                            loadTempFile(((Track)((DataGridView)sender).CurrentRow.DataBoundItem).FilePath);
+                            loadTempFile(((Track)dgv.CurrentRow.DataBoundItem).FilePath);
                         }
                     }
                 }
@@ -637,7 +637,6 @@ namespace gizmorip4
             {
                 if (File.Exists(filename))
                 {
-                    FileInfo fi = new FileInfo(filename);
                     TagLib.File f = TagLib.File.Create(filename);
                     bool foundArtwork = false;
                     String tempArtworkPath = "";
@@ -1591,10 +1590,10 @@ namespace gizmorip4
                 // The search loads whole device databases, so it runs off the UI thread. Being a
                 // background thread, it does not keep the process alive after the window closes.
                 // Its apartment is set to MTA explicitly.
-                ms_oThread = new System.Threading.Thread(new System.Threading.ThreadStart(SearchIPods));
-                ms_oThread.IsBackground = true;
-                ms_oThread.SetApartmentState(System.Threading.ApartmentState.MTA);
-                ms_oThread.Start();
+                searchThread = new System.Threading.Thread(new System.Threading.ThreadStart(SearchIPods));
+                searchThread.IsBackground = true;
+                searchThread.SetApartmentState(System.Threading.ApartmentState.MTA);
+                searchThread.Start();
             }
             catch (Exception ex)
             {
@@ -1771,13 +1770,13 @@ namespace gizmorip4
                 if (args is IPhoneDisconnectEventArgs)
                 {
 
-                    MethodInvoker method2 = delegate
+                    MethodInvoker showDisconnected = delegate
                     {
                         SetStatusMessage("iPhone Disconnected: " + ((IPhoneDisconnectEventArgs)args).Device.SerialNumber);
                     };
                     // Invoke is used unconditionally because this handler is raised by the device
                     // listener.
-                    this.Invoke(method2);
+                    this.Invoke(showDisconnected);
                     IPod iPod = null;
                     foreach (IPod iPodTmp in _iPods)
                     {
@@ -1794,11 +1793,11 @@ namespace gizmorip4
                 else if (args is StandardIPodDisconnectEventArgs)
                 {
 
-                    MethodInvoker method3 = delegate
+                    MethodInvoker showDisconnected = delegate
                     {
                         SetStatusMessage("iPod disconnected: " + ((StandardIPodDisconnectEventArgs)args).DriveLetter);
                     };
-                    this.Invoke(method3);
+                    this.Invoke(showDisconnected);
                     IPod iPod = null;
                     foreach (IPod iPodTmp in _iPods)
                     {
@@ -1962,7 +1961,7 @@ namespace gizmorip4
         /// <summary>
         /// Selects the appropriate recovery method (photos or music) and starts it.
         /// </summary>
-        private void StartRecover2()
+        private void StartRecover()
         {
             try
             {
@@ -2086,10 +2085,10 @@ namespace gizmorip4
                     String fullLocalFilename;
                     int imagecount = 0;
                     //count the number of images first
-                    foreach(SharePodLib.Parsers.Artwork.ImageAlbum _ia in _iPod.Photos.Albums){
+                    foreach(SharePodLib.Parsers.Artwork.ImageAlbum album in _iPod.Photos.Albums){
                         // Total image count across albums. For example, albums holding 10, 5 and 0
                         // images give 15, and the scrubber maximum becomes 16.
-                        imagecount=imagecount+_ia.ImageCount;
+                        imagecount=imagecount+album.ImageCount;
                     }
                     scrubberControl1.MaxValue = imagecount+1;
                     int photo_counter = 0;
@@ -2097,12 +2096,12 @@ namespace gizmorip4
                     IEnumerable<SharePodLib.Parsers.Artwork.IPodImage> imageList;
                     String defaultExtension;
                     int i;
-                    foreach (SharePodLib.Parsers.Artwork.ImageAlbum imgA in _iPod.Photos.Albums)
+                    foreach (SharePodLib.Parsers.Artwork.ImageAlbum album in _iPod.Photos.Albums)
                     {
                         // The album title names the folder and the files, with each character that a
                         // file name can't hold replaced by "_". If the folder cannot be created,
                         // images from that album go to the root output folder.
-                        String albumTitle = String.Join("_", imgA.Title.Split(Path.GetInvalidFileNameChars()));
+                        String albumTitle = String.Join("_", album.Title.Split(Path.GetInvalidFileNameChars()));
                         outputAlbumDirectory=Path.Combine(outputPhotoFolder, albumTitle);
                         try
                         {
@@ -2115,7 +2114,7 @@ namespace gizmorip4
                         {
                             outputAlbumDirectory = outputPhotoFolder;
                         }
-                        imageList = imgA.Images;
+                        imageList = album.Images;
                         // Numbering for each album starts at the number of images saved so far in
                         // this run. If the first album saved three images, the second album's
                         // names start at 03.
@@ -2134,31 +2133,31 @@ namespace gizmorip4
                                 fullLocalFilename = Path.Combine(outputAlbumDirectory, albumTitle + " " + i.ToString("00") + defaultExtension);
                             }
                             i=i+1;
-                            Image img2 = (Image)img.LargestFormat.LoadFromFile();
+                            Image picture = img.LargestFormat.LoadFromFile();
                             SetStatusMessage("Saving " + fullLocalFilename);
                             // The configured extension picks the encoder. Any extension other than
                             // .bmp, .png, .gif or .tif is written as JPEG under that extension.
                             if (defaultExtension == ".bmp")
                             {
-                                img2.Save(fullLocalFilename, System.Drawing.Imaging.ImageFormat.Bmp);
+                                picture.Save(fullLocalFilename, System.Drawing.Imaging.ImageFormat.Bmp);
                             }
                             else if (defaultExtension == ".png")
                             {
-                                img2.Save(fullLocalFilename, System.Drawing.Imaging.ImageFormat.Png);
+                                picture.Save(fullLocalFilename, System.Drawing.Imaging.ImageFormat.Png);
                             }
                             else if (defaultExtension == ".gif")
                             {
-                                img2.Save(fullLocalFilename, System.Drawing.Imaging.ImageFormat.Gif);
+                                picture.Save(fullLocalFilename, System.Drawing.Imaging.ImageFormat.Gif);
                             }
                             else if (defaultExtension == ".tif")
                             {
-                                img2.Save(fullLocalFilename, System.Drawing.Imaging.ImageFormat.Tiff);
+                                picture.Save(fullLocalFilename, System.Drawing.Imaging.ImageFormat.Tiff);
                             }
                             else
                             {
-                                img2.Save(fullLocalFilename, System.Drawing.Imaging.ImageFormat.Jpeg);
+                                picture.Save(fullLocalFilename, System.Drawing.Imaging.ImageFormat.Jpeg);
                             }
-                            img2.Dispose();
+                            picture.Dispose();
                             // Only images found on disk after saving are counted, so the total and
                             // the scrubber reflect files actually written.
                             if (File.Exists(fullLocalFilename))
@@ -2379,7 +2378,7 @@ namespace gizmorip4
                 }
                 // Shows the version, empty until iTunes is created, followed by a tick count that
                 // grows each second until then.
-                SetStatusMessage("iTunes Version: " + iTunes_version + " " + check++);
+                SetStatusMessage("iTunes Version: " + iTunes_version + " " + iTunesWaitTicks++);
             }
             catch (Exception ex)
             {
@@ -2464,7 +2463,6 @@ namespace gizmorip4
                 {
                     // The selected-tracks branch starts from a fresh list and does not check for
                     // duplicate keys.
-                    selectedMetaDataTracks = null;
                     selectedMetaDataTracks = new GTrackList();
                     foreach (DataGridViewRow dgvr in musicPanel1.dataGridView1.Rows)
                     {
@@ -2552,7 +2550,6 @@ namespace gizmorip4
 
                 int libCount = lib.Count;
 
-                Dictionary<string, IITTrack> t_dictReleases = new Dictionary<string, IITTrack>();
                 String tmpString = "";
                 int metadata_recovered = 0;
                 // The iTunes collection is read with indexes running from Count down to 1; index 0
@@ -2635,7 +2632,7 @@ namespace gizmorip4
                     // including this track. For example, 3 of 12 gives 25 and 1 of 12 gives 8.33,
                     // which rounds to 8. A TrackCount of 0 yields Infinity, and Convert.ToInt32
                     // throws OverflowException, which the catch logs.
-                    double percentComplete = Convert.ToInt32(((double)track_counter / (double)_exporter.TrackCount) * 100);
+                    double percentComplete = Convert.ToInt32(((double)track_counter / _exporter.TrackCount) * 100);
                     String progressMessage = percentComplete.ToString() + "% Complete";
                     setProgressStatusMessage(progressMessage);
                     eventLog.WriteLog(string.Format("{0} - {1}", track.Artist, track.Title));
@@ -2785,11 +2782,11 @@ namespace gizmorip4
         }
 
         /// <summary>
-        /// No try here; StartRecover2 catches and logs its own errors.
+        /// No try here; StartRecover catches and logs its own errors.
         /// </summary>
         private void buttonRipFiles_MouseUp(object sender, MouseEventArgs e)
         {
-            StartRecover2();
+            StartRecover();
         }
 
         private void searchForIPodsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -3049,7 +3046,6 @@ namespace gizmorip4
             try
             {
                 int width = this.Width;
-                int height = this.Height;
                 // The offset is recomputed only for widths from 351 to 9999.
                 if (width < 10000 && width > 350)
                 {
