@@ -113,8 +113,7 @@ namespace gizmorip4
 
         public int Count()
         {
-            IEnumerable<ImageAlbum> _ImageAlbums = _imageAlbums as IEnumerable<ImageAlbum>;
-            return _ImageAlbums.Count();
+            return _imageAlbums.Count;
         }
 
         public void SelectFirstImageAlbum()
@@ -160,10 +159,10 @@ namespace gizmorip4
             {
                 if (control is Panel)
                 {
-                    if (((Panel)control).Tag != null)
+                    if (control.Tag != null)
                     {
-                        thisTop = (int)((Panel)control).Tag;
-                        ((Panel)control).Top = (thisTop * 27 - currentListTop);
+                        thisTop = (int)control.Tag;
+                        control.Top = (thisTop * 27 - currentListTop);
                     }
                 }
             }
@@ -198,7 +197,7 @@ namespace gizmorip4
                 int i = 0;
                 foreach (ImageAlbum item in _imageAlbums)
                 {
-                    Label _albumTitle = new Label();
+                    Label albumTitle = new Label();
 
                     Panel panel = new Panel();
                     
@@ -207,16 +206,16 @@ namespace gizmorip4
                     panel.Height = 27;                  
                     panel.Width = 206;
                     
-                    _albumTitle.Text = item.Title;
+                    albumTitle.Text = item.Title;
 
-                    panel.Controls.Add(_albumTitle);
+                    panel.Controls.Add(albumTitle);
 
-                    _albumTitle.Top = 6;
-                    _albumTitle.Left = 5;
+                    albumTitle.Top = 6;
+                    albumTitle.Left = 5;
                     // The label carries the same index as its panel so that a click on either
                     // resolves to the same album.
-                    _albumTitle.Tag = i;
-                    _albumTitle.BackColor = System.Drawing.Color.Transparent;
+                    albumTitle.Tag = i;
+                    albumTitle.BackColor = System.Drawing.Color.Transparent;
 
                     this.Controls.Add(panel);
 
@@ -225,7 +224,7 @@ namespace gizmorip4
                     panel.Tag = i++;
 
                     panel.MouseDown += new MouseEventHandler(label_MouseDown); //When you click on the panel.
-                    _albumTitle.MouseDown += new MouseEventHandler(label_MouseDown);//When you click on the album title label.
+                    albumTitle.MouseDown += new MouseEventHandler(label_MouseDown);//When you click on the album title label.
 
                 }
                 // Then the scroll amount is applied as refreshListPosition does when scrolling.
@@ -244,7 +243,7 @@ namespace gizmorip4
                     // highlighted. Ctrl with Shift clears them like a plain click.
                     if (Control.ModifierKeys != Keys.Control)
                     {
-                        ((Panel)control).BackgroundImage = null;
+                        control.BackgroundImage = null;
                     }
                 }
                 // Every row's text goes black first; the clicked row is turned white below.
@@ -291,14 +290,14 @@ namespace gizmorip4
         {
             if (control is Label)
             {
-                ((Label)control).ForeColor = color;
+                control.ForeColor = color;
             }else if (control is Panel)
             {
                 foreach (Control ctrl in control.Controls)
                 {
                     if (ctrl is Label)
                     {
-                        ((Label)ctrl).ForeColor = color;
+                        ctrl.ForeColor = color;
                     }
                 }            
             }

@@ -69,7 +69,6 @@ namespace gizmorip4
             lblSampleRateLabel.BackColor = System.Drawing.Color.Transparent;
             lblSize.BackColor = System.Drawing.Color.Transparent;
             lblSizeLabel.BackColor = System.Drawing.Color.Transparent;
-            lblTitle.BackColor = System.Drawing.Color.Transparent;
             lblType.BackColor = System.Drawing.Color.Transparent;
             lblTypeLabel.BackColor = System.Drawing.Color.Transparent;
             lblDateLastModified.BackColor = System.Drawing.Color.Transparent;
@@ -224,8 +223,6 @@ namespace gizmorip4
             {
                 try
                 {
-                    FileInfo info = new FileInfo(filename);
-
                     TagLib.File file = TagLib.File.Create(filename);
                     bool isSuccess = false;
                     string outfile = "";

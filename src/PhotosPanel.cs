@@ -211,7 +211,7 @@ namespace gizmorip4
                     int picRows = ImageContainer.Controls.Count / (ImageContainer.Size.Width / 100);
                     // For example, 10 pictures in 5 columns give 2 rows, and position 50 moves the
                     // container up 100 px.
-                    trackerheight = System.Convert.ToInt32((picRows) * customVerticalScrollbar1.Position);
+                    trackerheight = picRows * customVerticalScrollbar1.Position;
                 }
 
                 ImageContainer.Location = new Point(ImageContainer.Location.X, -trackerheight);
